@@ -8,17 +8,18 @@ namespace CalreRen.JpegData.Tests {
 	public class XmpReaderTests {
 		
 		/// <summary>
-		/// Passes only if constructing XmpReader throws InvalidDataException with exactly this
-		/// message; the body needs no assert.
+		/// Passes only if constructing XmpReader throws InvalidDataException with exactly the
+		/// message "Image stream is empty.".
 		/// </summary>
-		[Test, ExpectedException(typeof(InvalidDataException), ExpectedMessage="Image stream is empty.")]
+		[Test]
 		public void TestEmptyStreamThrowsException() {
 			
 			const string filePath="c:\\temp\\testFile.jpg";
 			// OpenOrCreate keeps any existing content, so the stream is empty only if the file is
 			// new or already empty.
 			Stream stream=new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write);
-			var xmpReader=new XmpReader(stream);
+			var ex=Assert.Throws<InvalidDataException>(() => new XmpReader(stream));
+			Assert.AreEqual("Image stream is empty.", ex.Message);
 		}
 
 		[Test]
