@@ -81,7 +81,7 @@ namespace CalreRen.JpegData
         /// <summary>   /// returns the Creator metadata  /// </summary>
         public override string Creator
         {
-            get { return Meta.GetQuery("/app13/irb/8bimiptc/iptc/Credit").ToString(); }
+            get { return Meta.GetQuery("/app13/irb/8bimiptc/iptc/By-line").ToString(); }
         }
 
         /// <summary>   /// returns the CopyrightNotice metadata  /// </summary>
