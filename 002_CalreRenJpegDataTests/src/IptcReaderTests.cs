@@ -12,11 +12,14 @@ namespace CalreRen.JpegData.Tests {
 			
 			// IPTC-IIM is stored in APP13
 			string filePath=Path.Combine(Environment.CurrentDirectory, @"..\..\TestImages/Parade001.jpg");
-			Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read);
-			var iptcReader=new IptcReader(stream);
-			// Creator is the By-line, which differs from the Credit "Example Press".
-			Assert.AreEqual("Springfield", iptcReader.City);
-			Assert.AreEqual("Jane Roe", iptcReader.Creator);
+			using (Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
+				var iptcReader=new IptcReader(stream);
+				// Creator is the By-line, which differs from the Credit "Example Press".
+				Assert.AreEqual("Springfield", iptcReader.City);
+				Assert.AreEqual("Jane Roe", iptcReader.Creator);
+				// The photo has no Province/State field.
+				Assert.IsNull(iptcReader.State);
+			}
 		}
 	}
 }

@@ -17,9 +17,10 @@ namespace CalreRen.JpegData.Tests {
 			const string filePath="c:\\temp\\testFile.jpg";
 			// OpenOrCreate keeps any existing content, so the stream is empty only if the file is
 			// new or already empty.
-			Stream stream=new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write);
-			var ex=Assert.Throws<InvalidDataException>(() => new XmpReader(stream));
-			Assert.AreEqual("Image stream is empty.", ex.Message);
+			using (Stream stream=new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write)) {
+				var ex=Assert.Throws<InvalidDataException>(() => new XmpReader(stream));
+				Assert.AreEqual("Image stream is empty.", ex.Message);
+			}
 		}
 
 		[Test]
@@ -27,10 +28,11 @@ namespace CalreRen.JpegData.Tests {
 			
 			// XMP is stored in APP1
 			string filePath=Path.Combine(Environment.CurrentDirectory, @"..\..\TestImages/Parade001.jpg");
-			Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read);
-			var xmpReader=new XmpReader(stream);
-			// Depends on the sample photo's embedded metadata.
-			Assert.AreEqual(new DateTime(2007, 11, 11, 12, 06, 05), xmpReader.DateTaken);
+			using (Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
+				var xmpReader=new XmpReader(stream);
+				// Depends on the sample photo's embedded metadata.
+				Assert.AreEqual(new DateTime(2007, 11, 11, 12, 06, 05), xmpReader.DateTaken);
+			}
 		}
 
 		[Test]
@@ -38,10 +40,11 @@ namespace CalreRen.JpegData.Tests {
 			
 			// XMP is stored in APP1
 			string filePath=Path.Combine(Environment.CurrentDirectory, @"..\..\TestImages/Parade001.jpg");
-			Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read);
-			var xmpReader=new XmpReader(stream);
-			// Marked is compared as the string "True", not a bool.
-			Assert.AreEqual("True", xmpReader.Marked);
+			using (Stream stream=new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
+				var xmpReader=new XmpReader(stream);
+				// Marked is compared as the string "True", not a bool.
+				Assert.AreEqual("True", xmpReader.Marked);
+			}
 		}
 	}
 }
