@@ -22,7 +22,9 @@ namespace CalreRen.JpegData
         #endregion
 
         #region properties
-        /// <summary>   /// the metadata of the image's first frame  /// </summary>
+        /// <summary>
+        /// The metadata of the image's first frame.
+        /// </summary>
         protected BitmapMetadata Meta { get; private set; }
 
         // The IPTC fields that each reader returns as text

@@ -67,7 +67,7 @@ namespace CalreRen.JpegData
         public string Format { get { return Meta.Format; } }
         public ReadOnlyCollection<string> Keywords { get { return Meta.Keywords; } }
         public string Location { get { return Meta.Location; } }
-        public System.Int32 Rating { get { return Meta.Rating; } }
+        public int Rating { get { return Meta.Rating; } }
         public string Subject { get { return Meta.Subject; } }
         public string Title { get { return Meta.Title; } }
 
